@@ -1,0 +1,8 @@
+namespace DrillDownDemo.Account
+{
+    public partial class Login
+    {
+        protected global::System.Web.UI.WebControls.HyperLink RegisterHyperLink;
+        protected global::System.Web.UI.WebControls.Login LoginUser;
+    }
+}
